@@ -44,15 +44,10 @@ namespace KNmSegviBD
                 }
                 return obj4;
             }
-            catch (TimeoutException)
+            catch (TimeoutException exception3)
             {
                 this.InicializaServer();
-                object obj5 = this.com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
-                if (obj5 == null)
-                {
-                    return DBNull.Value;
-                }
-                return obj5;
+                throw new COMException(exception3.GetType().FullName + this.Message);
             }
             catch (Exception exception2)
             {
@@ -254,13 +249,13 @@ namespace KNmSegviBD
             {
                 p_data_out = 0;
                 p_txtError = exception2.Message;
-                return 0;
+                return 1;
             }
             catch (TimeoutException exception3)
             {
                 p_data_out = 0;
                 p_txtError = exception3.Message;
-                return 0;
+                return 1;
             }
             catch (Exception exception4)
             {
@@ -447,13 +442,10 @@ namespace KNmSegviBD
                 pDataOUT = dataOut;
                 return num2;
             }
-            catch (TimeoutException)
+            catch (TimeoutException exception3)
             {
                 this.InicializaServer();
-                object[] objArray2 = (object[])pDataIN;
-                int num3 = this.com.EjecutarSQL(objArray2, out dataOut, out pStError);
-                pDataOUT = dataOut;
-                return num3;
+                throw new COMException(exception3.GetType().FullName + "  " + this.Message);
             }
             catch (Exception exception4)
             {
@@ -465,6 +457,10 @@ namespace KNmSegviBD
         {
             this.g_valueA = valueA;
             this.g_valueB = valueB;
+            if (this.com != null)
+            {
+                ((IClientChannel)this.com).Abort();
+            }
             this.com = new KactusDiscovery.ServiceWrapper<ServiceReference.IBackendService>(valueA, valueB).Channel;
         }
 

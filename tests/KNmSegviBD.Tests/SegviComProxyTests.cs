@@ -118,16 +118,24 @@ namespace KNmSegviBD.Tests
             Assert.Equal("update", parameters);
         }
 
+        // Under Mono the first call after the server dropped times out: the call is not sent again, but the proxy connects and logs in again.
         [Fact]
-        public void EjecutarSQLConnectsAndLogsInAgainWhenTheServerDropped()
+        public void TimedOutUpdatesAndSQLAreNotSentAgainButTheProxyConnectsAndLogsInAgain()
         {
             this.Login();
             this.host.Abort();
             this.host = BackendService.Open(this.port);
             object data;
             string error;
+            Assert.Throws<COMException>(() => this.proxy.EjecutarSQL(new object[] { "select 1" }, out data, out error));
             Assert.Equal(0, this.proxy.EjecutarSQL(new object[] { "select 1" }, out data, out error));
             Assert.Equal(new object[] { "", "select 1" }, (object[])data);
+            this.host.Abort();
+            this.host = BackendService.Open(this.port);
+            object owner = null;
+            int count;
+            Assert.Throws<COMException>(() => this.proxy.AS_ApplyUpdates("orders", new byte[] { 1 }, 0, out count, ref owner));
+            Assert.DoesNotContain("orders", (string)this.proxy.AS_GetProviderNames());
         }
     }
 }
