@@ -20,15 +20,14 @@ namespace KNmSegviBD
 
         public object AS_ApplyUpdates(string ProviderName, object Delta, int MaxErrors, out int ErrorCount, ref object OwnerData)
         {
-            object obj2;
             try
             {
-                obj2 = this.com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
-                if (obj2 == null)
+                object result = this.com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
+                if (result == null)
                 {
                     return DBNull.Value;
                 }
-                return obj2;
+                return result;
             }
             catch (FaultException exception)
             {
@@ -37,12 +36,12 @@ namespace KNmSegviBD
             catch (CommunicationException)
             {
                 this.InicializaServer();
-                object obj4 = this.com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
-                if (obj4 == null)
+                object result = this.com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
+                if (result == null)
                 {
                     return DBNull.Value;
                 }
-                return obj4;
+                return result;
             }
             catch (TimeoutException exception3)
             {
@@ -65,12 +64,12 @@ namespace KNmSegviBD
             {
                 Params = "";
             }
-            object[] objArray = (!(Params is object[]) || (Params is DBNull)) ? new object[] { Params } : ((object[]) Params);
+            object[] paramArray = (!(Params is object[]) || (Params is DBNull)) ? new object[] { Params } : ((object[]) Params);
             try
             {
-                object obj2 = this.com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref objArray, ref OwnerData);
+                object result = this.com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref paramArray, ref OwnerData);
                 Params = "";
-                return obj2;
+                return result;
             }
             catch (FaultException exception)
             {
@@ -79,16 +78,16 @@ namespace KNmSegviBD
             catch (CommunicationException)
             {
                 this.InicializaServer();
-                object obj4 = this.com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref objArray, ref OwnerData);
+                object result = this.com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref paramArray, ref OwnerData);
                 Params = "";
-                return obj4;
+                return result;
             }
             catch (TimeoutException)
             {
                 this.InicializaServer();
-                object obj5 = this.com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref objArray, ref OwnerData);
+                object result = this.com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref paramArray, ref OwnerData);
                 Params = "";
-                return obj5;
+                return result;
             }
             catch (Exception exception2)
             {
@@ -269,12 +268,12 @@ namespace KNmSegviBD
             {
                 pDataIN = new object[] { "" };
             }
-            object[] objArray1 = (object[]) pDataIN;
+            object[] dataIn = (object[]) pDataIN;
             try
             {
-                object[] objArray;
-                int num = this.com.Generic(objArray1, out objArray);
-                pDataOUT = objArray;
+                object[] dataOut;
+                int num = this.com.Generic(dataIn, out dataOut);
+                pDataOUT = dataOut;
                 return num;
             }
             catch (FaultException exception)
@@ -438,9 +437,9 @@ namespace KNmSegviBD
             {
                 this.InicializaServer();
                 object[] dataIn = (object[])pDataIN;
-                int num2 = this.com.EjecutarSQL(dataIn, out dataOut, out pStError);
+                int num = this.com.EjecutarSQL(dataIn, out dataOut, out pStError);
                 pDataOUT = dataOut;
-                return num2;
+                return num;
             }
             catch (TimeoutException exception3)
             {
