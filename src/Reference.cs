@@ -64,7 +64,7 @@ namespace KNmSegviBD
             {
                 Params = "";
             }
-            object[] paramArray = (!(Params is object[]) || (Params is DBNull)) ? new object[] { Params } : ((object[]) Params);
+            object[] paramArray = !(Params is object[]) ? new object[] { Params } : ((object[]) Params);
             try
             {
                 object result = this.com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref paramArray, ref OwnerData);
@@ -235,8 +235,7 @@ namespace KNmSegviBD
             try
             {
                 this.g_data_in = p_data_in;
-                object[] pDataIN = (object[])p_data_in;
-                int num = this.com.ProgramLogin(pDataIN, out pDataOUT, out p_txtError);
+                int num = this.com.ProgramLogin((object[])p_data_in, out pDataOUT, out p_txtError);
                 p_data_out = pDataOUT;
                 return num;
             }
@@ -346,9 +345,8 @@ namespace KNmSegviBD
         {
             try
             {
-                object[] arrPrograma = (object[])pArrPrograma;
                 object[] dataOut;
-                this.com.BuscarPathProgramaArreglo(arrPrograma, pStParams, pStTipUsua, pStCodUsua, out dataOut);
+                this.com.BuscarPathProgramaArreglo((object[])pArrPrograma, pStParams, pStTipUsua, pStCodUsua, out dataOut);
                 pDataOUT = dataOut;
             }
             catch (FaultException exception)
@@ -373,8 +371,7 @@ namespace KNmSegviBD
         {
             try
             {
-                object[] dataIn = (object[])pDataIN;
-                return this.com.GenerarRMT(dataIn);
+                return this.com.GenerarRMT((object[])pDataIN);
             }
             catch (FaultException exception)
             {
@@ -398,8 +395,7 @@ namespace KNmSegviBD
         {
             try
             {
-                object[] dataIn = (object[])pDataIN;
-                this.com.AsignaEmpresa(dataIn);
+                this.com.AsignaEmpresa((object[])pDataIN);
             }
             catch (FaultException exception)
             {
@@ -424,8 +420,7 @@ namespace KNmSegviBD
             object[] dataOut;
             try
             {
-                object[] dataIn = (object[])pDataIN;
-                int num = this.com.EjecutarSQL(dataIn, out dataOut, out pStError);
+                int num = this.com.EjecutarSQL((object[])pDataIN, out dataOut, out pStError);
                 pDataOUT = dataOut;
                 return num;
             }
@@ -436,8 +431,7 @@ namespace KNmSegviBD
             catch (CommunicationException)
             {
                 this.InicializaServer();
-                object[] dataIn = (object[])pDataIN;
-                int num = this.com.EjecutarSQL(dataIn, out dataOut, out pStError);
+                int num = this.com.EjecutarSQL((object[])pDataIN, out dataOut, out pStError);
                 pDataOUT = dataOut;
                 return num;
             }
